@@ -1,0 +1,6 @@
+using UnityEngine;
+using Rooster;
+
+public class GameManager : SingletonGame<GameManager>
+{
+}
