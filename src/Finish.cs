@@ -3,7 +3,7 @@ using Holoville.HOTween.Path;
 using DG.Tweening;
 using Rooster;
 using System.Collections.Generic;
-using SolteVio;
+using AmberGame;
 
 public class Finish : MonoBase
 {

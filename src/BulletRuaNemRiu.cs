@@ -1,0 +1,5 @@
+/// <summary>
+/// The shooter's bullet; it flies as the cannon's does.
+/// </summary>
+public class BulletRuaNemRiu : BulletCannon {
+}
