@@ -69,6 +69,7 @@ public static class Host {
 		if (words.Length < 2) throw new ArgumentException("a contact needs a name");
 		GameObject a = Find(words[1]), b = Find(words.Length > 2 ? words[2] : "HurtBox");
 		Collider2D colliderA = a.GetComponent<Collider2D>(), colliderB = b.GetComponent<Collider2D>();
+		if (colliderA == null || colliderB == null) throw new ArgumentException("a contact needs two colliders");
 		a.SendMessage(message, collision ? new Collision2D(colliderB) : (object)colliderB);
 		Deliver(b, message, collision ? new Collision2D(colliderA) : (object)colliderA);
 	}

@@ -204,6 +204,7 @@ public static class Scenes {
 		Box(plantPipe);
 		plantPipe.AddComponent<E_TreeParent>().tree = plant;
 		GameObject cannon = Make("Cannon", 50, 1);
+		Box(cannon);
 		cannon.AddComponent<tk2dSpriteAnimator>().defaultClip = "fire";
 		cannon.AddComponent<T_Cannon>().gunTip = Make("GunTip", -0.5f, 0, cannon.transform).transform;
 		GameObject fireBall = Make("FireBall", 55, 1, null, "Trap");

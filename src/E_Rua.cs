@@ -7,7 +7,7 @@ using DG.Tweening;
 /// Shell-style enemy: walks, retreats into a defense clip when stomped, and can be kicked to slide
 /// and knock out other enemies.
 /// </summary>
-public class E_Rua : BaseEnemy {
+public class E_Rua : BaseEnemy, IBaseEnemy {
 	public LayerMask mushroomMask;
 	public EnemyMoveType enemyMoveType;
 	public float speedDefense = 3;

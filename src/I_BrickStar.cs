@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// One-shot block that releases a star after its bounce.
 /// </summary>
-public class I_BrickStar : BaseItem
+public class I_BrickStar : BaseItem, IBaseItem
 {
 
     private GameObject enemy;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// One-shot block that pays one coin and activates the level's vine.
 /// </summary>
-public class I_BrickTree : BaseItem
+public class I_BrickTree : BaseItem, IBaseItem
 {
     private GameObject enemy;
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Coin block that pays numberCoin coins, one per bounce, then turns to stone.
 /// </summary>
-public class I_Coin : BaseItem
+public class I_Coin : BaseItem, IBaseItem
 {
     public int numberCoin;
     

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Same one-shot mushroom or flower release as I_BrickMushroom.
 /// </summary>
-public class I_CoinMushroom : BaseItem
+public class I_CoinMushroom : BaseItem, IBaseItem
 {
     public I_TypeMushroom type = I_TypeMushroom.Life;
 

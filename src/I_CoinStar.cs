@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// One-shot block that releases a star after its bounce completes.
 /// </summary>
-public class I_CoinStar : BaseItem
+public class I_CoinStar : BaseItem, IBaseItem
 {
     private GameObject enemy;
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Invisible coin block whose collider is off until its first hit reveals it.
 /// </summary>
-public class I_HiddenCoin : BaseItem
+public class I_HiddenCoin : BaseItem, IBaseItem
 {
     public int numberCoin;
 

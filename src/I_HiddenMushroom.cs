@@ -6,7 +6,7 @@ using DG.Tweening;
 /// Hidden block that reveals itself on first hit, bounces, then releases a mushroom or, for a
 /// poison block hit by a big player, a flower.
 /// </summary>
-public class I_HiddenMushroom : BaseItem
+public class I_HiddenMushroom : BaseItem, IBaseItem
 {
     public I_TypeMushroom type;
     public MeshRenderer mesh;

@@ -5,7 +5,7 @@ using DG.Tweening;
 /// <summary>
 /// Hidden block that reveals itself on first hit, bounces once, then releases a star.
 /// </summary>
-public class I_HiddenStar : BaseItem
+public class I_HiddenStar : BaseItem, IBaseItem
 {
     public MeshRenderer mesh;
 

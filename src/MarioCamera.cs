@@ -2,7 +2,7 @@ using UnityEngine;
 using Rooster;
 
 /// <summary>
-/// The level's camera.
+/// The level's camera; its trigger is the view.
 /// </summary>
 public class MarioCamera : SingletonGame<MarioCamera> {
 	/// <summary>
@@ -10,5 +10,14 @@ public class MarioCamera : SingletonGame<MarioCamera> {
 	/// </summary>
 	public void SetMarioPosition(Vector3 position, bool smooth) {
 		trans.position = new Vector3(position.x, position.y, trans.position.z);
+	}
+
+	/// <summary>
+	/// An enemy that comes into view starts moving.
+	/// </summary>
+	public override void OnTriggerEnter2D(Collider2D col) {
+		if (col.CompareTag(Tags.E_Enemy) && col.GetComponent(typeof(IBaseEnemy))) {
+			col.GetComponent<IBaseEnemy>().Move();
+		}
 	}
 }

@@ -40,6 +40,14 @@ public abstract class GameTest {
 		return Host.Find(name).GetComponent<T>();
 	}
 
+	protected static Vector3 Pos(string name) {
+		return Host.Find(name).transform.position;
+	}
+
+	protected static int Count(string name) {
+		return EngineHost.Live().FindAll(go => go.name == name).Count;
+	}
+
 	protected static string Sprite(string name) {
 		tk2dSprite sprite = Get<tk2dSprite>(name);
 		return sprite.spriteNames[sprite.spriteId];

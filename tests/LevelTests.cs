@@ -102,20 +102,19 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
-	public void BossStonesFallInTurnAndTheTextShows() {
+	public void TheLeverDropsTheStonesInTurnAndTheBossFalls() {
 		Start("Level1");
-		Level.DropStoneBoss();
-		Level.ShowTextBoss();
-		Do("wait 0.02");
-		Assert.Equal("THANK YOU", Value("TxtTankyou"));
+		Do("touch Lever");
 		Assert.False(Get<Rigidbody2D>("Stone#1").isKinematic);
 		Assert.True(Get<Rigidbody2D>("Stone#2").isKinematic);
-		Do("wait 0.2");
+		Do("wait 0.2", "touch DeathArea Boss");
 		Assert.False(Get<Rigidbody2D>("Stone#3").isKinematic);
-		Do("wait 0.86");
-		Assert.Equal(2, EngineHost.Live().FindAll(go => go.name == "Stone").Count);
+		Assert.Equal("THANK YOU", Value("TxtTankyou"));
+		Do("wait 0.8");
+		Assert.Equal(2, Count("Stone"));
 		Do("wait 0.2");
-		Assert.Empty(EngineHost.Live().FindAll(go => go.name == "Stone"));
+		Assert.Equal(0, Count("Stone"));
+		Assert.Equal(0, Count("Boss"));
 	}
 
 	[Fact]

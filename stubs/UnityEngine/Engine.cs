@@ -128,9 +128,10 @@ namespace UnityEngine {
 			SceneManager.Reset();
 		}
 
-		// A prefab or other asset for Resources.Load; a game object leaves the scene.
+		// A prefab or other asset for Resources.Load; a game object leaves the scene and outlives
+		// its loads.
 		public static void Register(string path, Object asset) {
-			if (asset is GameObject go) go.asset = true;
+			if (asset is GameObject go) go.asset = go.kept = true;
 			assets[path] = asset;
 		}
 
