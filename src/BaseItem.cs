@@ -40,7 +40,7 @@ public class BaseItem : MonoBase {
     
 	//Status
 	public bool IsStone() {
-		// A stone block is detected by whether the sprite collection holds the "atlas/7" sprite.
-		return M_Sprite.GetSpriteIdByName(stone) > -1;
+		// A block is stone while it shows the "atlas/7" sprite.
+		return M_Sprite.spriteId == M_Sprite.GetSpriteIdByName(stone);
 	}
 }

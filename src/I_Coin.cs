@@ -66,8 +66,8 @@ public class I_Coin : BaseItem, IBaseItem
     }
     
     /// <summary>
-    /// Unlike the other blocks, the slot is not cleared, so a stored coin can be collected again on
-    /// later hits.
+    /// Unlike the other blocks, the slot is not cleared; a stored coin that was already collected is
+    /// skipped on later hits.
     /// </summary>
     private void EnemyDeath()
     {
@@ -94,7 +94,7 @@ public class I_Coin : BaseItem, IBaseItem
         }
         else if(enemy.GetComponent(typeof(Coin)))
         {
-            enemy.GetComponent<Coin>().Action1();
+            if(enemy.activeSelf) enemy.GetComponent<Coin>().Action1();
         }
     }
 }

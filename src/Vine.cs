@@ -8,9 +8,6 @@ public class Vine : MonoBase
 
     public void Action()
     {
-        // The type is forced to Up, so the background is always hidden and the else branch never
-        // runs.
-        type = PipeType.Up;
         if (type == PipeType.Up)
         {
             LevelManager.Instance.HideBG();

@@ -105,4 +105,19 @@ public class BlockTests : GameTest {
 		Assert.Equal("1", Value("coins"));
 		Assert.Equal("atlas/7", Sprite("BrickTree"));
 	}
+
+	[Fact]
+	public void CoinBlockPaysTheCoinOnTopOnlyOnce() {
+		Start("Level1");
+		Do("hit CoinBlock Coin", "hit CoinBlock", "wait 0.3", "hit CoinBlock");
+		Assert.Equal("3", Value("coins"));
+	}
+
+	[Fact]
+	public void BlockIsStoneOnlyOnceUsed() {
+		Start("Level1");
+		Assert.False(Get<I_BrickTree>("BrickTree").IsStone());
+		Do("hit BrickTree", "wait 0.3");
+		Assert.True(Get<I_BrickTree>("BrickTree").IsStone());
+	}
 }

@@ -43,6 +43,17 @@ public class PlayerTests : GameTest {
 		Do("hit BrickTree", "touch Vine");
 		Assert.Equal(new Vector3(22, 13.5f, 0), Pos("Character"));
 		Assert.Equal(new Vector3(22, 13.5f, 0), Pos("Camera"));
+		Assert.Equal(0, Count("Bg"));
+	}
+
+	[Fact]
+	public void VineDownShowsTheBackground() {
+		Start("Level1");
+		Do("hit BrickTree");
+		Get<Vine>("Vine").type = PipeType.Down;
+		Do("touch Vine");
+		Assert.Equal(1, Count("Bg"));
+		Assert.Equal("sp_music_up", Value("music"));
 	}
 
 	[Fact]
