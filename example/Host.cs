@@ -44,8 +44,23 @@ public static class Host {
 		else if (command == "leave" && words.Length <= 3) Contact(words, "OnTriggerExit2D", false);
 		else if (command == "hit" && words.Length <= 3) Contact(words, "OnCollisionEnter2D", true);
 		else if (command == "wait" && words.Length == 2) EngineHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+		else if (command == "load" && words.Length == 2) Load(words[1]);
+		else if (command == "remote" && words.Length == 3) Remote(words[1], bool.Parse(words[2]));
 		else throw new ArgumentException("unknown command: " + line);
 		return State();
+	}
+
+	// The scene is loaded at the end of the first frame; its objects start in the second.
+	static void Load(string scene) {
+		SceneManager.LoadScene(scene);
+		EngineHost.Frame();
+		EngineHost.Frame();
+	}
+
+	static void Remote(string setting, bool value) {
+		if (setting == "classic") AmberExecute.Instance.classic = value;
+		else if (setting == "mapClassic") AmberExecute.Instance.mapClassic = value;
+		else throw new ArgumentException("no remote setting named " + setting);
 	}
 
 	/// <summary>
@@ -75,7 +90,8 @@ public static class Host {
 	}
 
 	/// <summary>
-	/// Scene, music, sounds since the last line, banner, ads asked since the last line, HUD texts in quotes, then the saved progress.
+	/// Scene, music, sounds since the last line, banner, ads asked since the last line, HUD texts in quotes, the saved progress,
+	/// then each outlined object's outline and its colour.
 	/// </summary>
 	public static string State() {
 		SoundManager sound = SoundManager.Instance;
@@ -93,6 +109,13 @@ public static class Host {
 		}
 		line.Append(" score=" + GameSharePref.GetScore() + " coins=" + GameSharePref.GetCoin() + " lives=" + GameSharePref.GetLife());
 		line.Append(" level=" + GameSharePref.GetCurrentLevel() + "/" + GameSharePref.GetMaxLevel() + " status=" + GameSharePref.GetMarioStatus());
+		foreach (SpriteOutline outline in UnityEngine.Object.FindObjectsOfType<SpriteOutline>(true)) {
+			MaterialPropertyBlock block = new MaterialPropertyBlock();
+			outline.GetComponent<SpriteRenderer>().GetPropertyBlock(block);
+			Color color = block.GetColor("_OutlineColor");
+			line.Append(string.Format(CultureInfo.InvariantCulture, " {0}._Outline={1} {0}._OutlineColor={2},{3},{4},{5}",
+				outline.gameObject.name, block.GetFloat("_Outline"), color.r, color.g, color.b, color.a));
+		}
 		return line.ToString();
 	}
 }

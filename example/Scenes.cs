@@ -112,6 +112,9 @@ public static class Scenes {
 		menu.btnFacebook = Button("btnFacebook");
 		menu.btnRank = Button("btnRank");
 		menu.block = Make("Block");
+		GameObject title = Make("Title");
+		title.AddComponent<SpriteRenderer>();
+		title.AddComponent<SpriteOutline>().color = new Color(1, 0.8f, 0);
 	}
 
 	static void LevelSelect() {

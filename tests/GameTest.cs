@@ -1,6 +1,5 @@
 using System.Text.RegularExpressions;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // The tests share the engine's state: one at a time, each from a fresh world.
@@ -21,10 +20,7 @@ public abstract class GameTest {
 	}
 
 	protected string Load(string scene) {
-		SceneManager.LoadScene(scene);
-		EngineHost.Frame();
-		EngineHost.Frame();
-		return line = Host.State();
+		return Do("load " + scene);
 	}
 
 	protected string Do(params string[] commands) {

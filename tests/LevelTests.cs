@@ -1,4 +1,3 @@
-using AmberGame;
 using Rooster;
 using UnityEngine;
 using Xunit;
@@ -150,8 +149,7 @@ public class LevelTests : GameTest {
 		Load("Level3");
 		Do("click btnReload");
 		Assert.Equal("Level3", Value("scene"));
-		AmberExecute.Instance.mapClassic = false;
-		Do("wait 1", "click btnReload");
+		Do("remote mapClassic false", "wait 1", "click btnReload");
 		Assert.Equal("Level_a3", Value("scene"));
 		Assert.Equal("03:20", Value("TxtTimer"));
 	}

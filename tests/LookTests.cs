@@ -1,4 +1,3 @@
-using AmberGame;
 using UnityEngine;
 using Xunit;
 
@@ -9,26 +8,20 @@ public class LookTests : GameTest {
 	[Fact]
 	public void OutlineShowsWhileEnabledInItsColour() {
 		Start();
-		MaterialPropertyBlock block = new MaterialPropertyBlock();
-		GameObject go = new GameObject("Outlined");
-		SpriteRenderer sprite = go.AddComponent<SpriteRenderer>();
-		SpriteOutline outline = go.AddComponent<SpriteOutline>();
-		sprite.GetPropertyBlock(block);
-		Assert.Equal(1f, block.GetFloat("_Outline"));
-		outline.color = Color.black;
+		Assert.Equal("1", Value("Title._Outline"));
+		Assert.Equal("1,0.8,0,1", Value("Title._OutlineColor"));
+		Get<SpriteOutline>("Title").color = Color.black;
 		Do("wait 0.02");
-		sprite.GetPropertyBlock(block);
-		Assert.Equal(Color.black, block.GetColor("_OutlineColor"));
-		go.SetActive(false);
-		sprite.GetPropertyBlock(block);
-		Assert.Equal(0f, block.GetFloat("_Outline"));
+		Assert.Equal("0,0,0,1", Value("Title._OutlineColor"));
+		Host.Find("Title").SetActive(false);
+		line = Host.State();
+		Assert.Equal("0", Value("Title._Outline"));
 	}
 
 	[Fact]
 	public void SoundNamesTakeTheSuffixOffClassic() {
 		Start();
-		AmberExecute.Instance.classic = false;
-		Load("Level1");
+		Do("remote classic false", "load Level1");
 		Assert.Equal("sp_music_up_c", Value("music"));
 		LevelManager.Instance.UpdateScore(10000);
 		line = Host.State();

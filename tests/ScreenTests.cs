@@ -1,4 +1,3 @@
-using AmberGame;
 using Platform;
 using Rooster;
 using UnityEngine;
@@ -92,8 +91,7 @@ public class ScreenTests : GameTest {
 	public void LevelSelectUsesTheOtherScenesOffTheClassicMap() {
 		Start();
 		GameSharePref.Passlevel(4);
-		AmberExecute.Instance.mapClassic = false;
-		Load("LevelScene");
+		Do("remote mapClassic false", "load LevelScene");
 		Do("click Door#2");
 		Assert.Equal("Level_a2", Value("scene"));
 		Load("LevelScene");
@@ -124,8 +122,7 @@ public class ScreenTests : GameTest {
 	[Fact]
 	public void MapGoesToTheMenuAndOffTheClassicMap() {
 		Start();
-		AmberExecute.Instance.mapClassic = false;
-		Load("MapScene");
+		Do("remote mapClassic false", "load MapScene");
 		Do("send MapGameScene OnClickPlay");
 		Assert.Equal("Level_a1", Value("scene"));
 		Load("MapScene");

@@ -40,6 +40,16 @@ namespace UnityEngine {
 			return null;
 		}
 
+		// The scene's objects with a T, the inactive ones too when asked; never a registered asset.
+		public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object {
+			List<T> found = new List<T>();
+			foreach (GameObject go in EngineHost.objects) {
+				T component = go.GetComponent<T>();
+				if (component != null && (go.activeInHierarchy || includeInactive && !go.asset)) found.Add(component);
+			}
+			return found.ToArray();
+		}
+
 		// Copies the object, its children and components; fields that pointed inside the original
 		// point at the copies.
 		public static T Instantiate<T>(T original) where T : Object {
