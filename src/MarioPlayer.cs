@@ -137,6 +137,7 @@ public class MarioPlayer : MonoBase {
 	void TouchEnemy(Collider2D col) {
 		if (isStar) {
 			if (col.GetComponent(typeof(IBaseEnemy))) col.GetComponent<IBaseEnemy>().Death1();
+			else if (col.GetComponent(typeof(E_Nam))) col.GetComponent<E_Nam>().Death1();
 		}
 		else if (col.GetComponent(typeof(E_Rua)) && col.GetComponent<E_Rua>().IsDefenseIdle()) {
 			col.GetComponent<E_Rua>().Defense();

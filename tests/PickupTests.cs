@@ -45,14 +45,18 @@ public class PickupTests : GameTest {
 		Host.Find("Pool_Star").transform.position = new Vector3(16, 0.45f, 0);
 		Do("wait 0.02");
 		Assert.Equal(new Vector2(0, 3), Get<Rigidbody2D>("Pool_Star").velocity);
-		Do("touch Pool_Star", "touch Turtle", "touch Nam", "touch FireBall");
+		Do("touch Pool_Star", "touch Turtle");
+		int score = int.Parse(Value("score"));
+		Do("touch Nam", "touch FireBall");
 		Assert.Equal("sp_music_star", Value("music"));
 		Assert.Equal(0, Count("Pool_Star"));
 		Assert.Equal("3", Value("lives"));
+		Assert.Equal((score + 100).ToString(), Value("score"));
 		Assert.Equal(new Vector2(0, 4), Get<Rigidbody2D>("Turtle").velocity);
 		Do("wait 10");
+		Assert.Equal(0, Count("Nam"));
 		Assert.Equal("sp_music_up", Value("music"));
-		Do("touch Nam");
+		Do("touch FireBall");
 		Assert.Equal("2", Value("lives"));
 	}
 
