@@ -38,11 +38,11 @@ public class Star : BaseItem
                 }
             }, true);
 
-            // Every ray that touches the ground resets the upward velocity to 3, so landing always
-            // gives the same bounce height.
+            // A ray that touches the ground bounces the star only while it is not rising, so forces
+            // don't add up over rays and frames and landing always gives the same bounce height.
             RoosterRayCast.RayCastCollider(box2D, i, numberRays, RayDirection.Down, 0.08f, starMask, Color.black, delegate (Collider2D col)
             {
-                if (col != null)
+                if (col != null && rigid.velocity.y <= 0)
                 {
                     AddStarForce();
                 }
@@ -53,7 +53,7 @@ public class Star : BaseItem
     void AddStarForce()
     {
         rigid.AddRelativeForce(new Vector2(0f, 50));
-        // Setting the velocity overrides the force added just before it.
+        // The force is applied at the next physics step, on top of this velocity.
         rigid.velocity = new Vector2(0, 3f);
     }
 
