@@ -15,7 +15,7 @@ public static class Host {
 	public static bool quit;
 
 	/// <summary>
-	/// A fresh world with the pools' prefabs; the scene is built by the end of the first frame.
+	/// A fresh world with the pools' prefabs, then the scene, loaded as the load command does.
 	/// </summary>
 	public static void Start(string scene) {
 		EngineHost.Reset();
@@ -27,8 +27,7 @@ public static class Host {
 		Application.quitting += delegate() {
 			quit = true;
 		};
-		SceneManager.LoadScene(scene);
-		EngineHost.Frame();
+		Load(scene);
 	}
 
 	/// <summary>

@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 /// <summary>
 /// dotnet run --project example [-- SCENE]: plays the engine's part for the game's scripts, reading
@@ -8,7 +7,6 @@ using UnityEngine;
 public static class Program {
 	public static void Main(string[] args) {
 		Host.Start(args.Length > 0 ? args[0] : "MenuScene");
-		EngineHost.Frame();
 		Console.WriteLine(Host.State());
 		string line;
 		while (!Host.quit && (line = Console.ReadLine()) != null) {

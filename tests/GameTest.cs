@@ -14,7 +14,6 @@ public abstract class GameTest {
 	// The menu after its first-run setup, then the scene asked for.
 	protected string Start(string scene = "MenuScene") {
 		Host.Start("MenuScene");
-		EngineHost.Frame();
 		line = Host.State();
 		return scene == "MenuScene" ? line : Load(scene);
 	}
