@@ -69,7 +69,7 @@ public class LevelManager : SingletonGame<LevelManager> {
 		if (txtBoss != null) {
 			txtBoss.SetActive(false);
 		}
-		AmberSingleton<AmberAdsManager>.Instance.HideBanner();
+		AmberAdsManager.Instance.HideBanner();
 	}
 
 	public void ShowTextBoss() {
@@ -129,7 +129,7 @@ public class LevelManager : SingletonGame<LevelManager> {
 		// level menu after 3 s. With no lives left only the return happens.
 		if (life < 0 && totalLife > 0) {
 			Run.After(1f, delegate() {
-				AmberSingleton<AmberAdsManager>.Instance.Action("lose");
+				AmberAdsManager.Instance.Action("lose");
 			});
 			SoundUtils.P_Mariodie();
 			SoundManager.Instance.StopAllMusic();

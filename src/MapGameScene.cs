@@ -11,7 +11,7 @@ public class MapGameScene : SingletonGame<MapGameScene>
 {
     void Start()
     {
-        AmberGame.AmberSingleton<AmberGame.AmberAdsManager>.Instance.ShowBanner();
+        AmberAdsManager.Instance.ShowBanner();
         txtWorld1.text = "STAGE " + GameSharePref.GetWorld();
         txtLife.text = "X" + GameSharePref.GetLife();
         SoundManager.Instance.StopAllMusic();
@@ -26,13 +26,13 @@ public class MapGameScene : SingletonGame<MapGameScene>
 
     public void OnClickMenu()
     {
-		AmberGame.AmberSingleton<AmberGame.AmberAdsManager>.Instance.Action("menu"); //Ads Mobile
+		AmberAdsManager.Instance.Action("menu"); //Ads Mobile
         SceneManager.LoadScene("MenuScene");
     }
 
     public void OnClickPlay()
     {
-        AmberGame.AmberSingleton<AmberGame.AmberAdsManager>.Instance.Action("play"); //Ads Mobile
+        AmberAdsManager.Instance.Action("play"); //Ads Mobile
         SoundManager.Instance.PlaySound("smb_click");
 
         // Play always resumes at the highest unlocked level, not the last level chosen.
@@ -73,7 +73,7 @@ public class MapGameScene : SingletonGame<MapGameScene>
 
     public void OnClickRank()
     {
-        AmberGame.AmberSingleton<AmberGame.AmberAdsManager>.Instance.Action("rank"); //Ads Mobile
+        AmberAdsManager.Instance.Action("rank"); //Ads Mobile
         SoundManager.Instance.PlaySound("smb_click");
     }
 

@@ -51,7 +51,7 @@ public class MenuManager : SingletonGame<MenuManager>
         SoundManager.Instance.StartMusic_ToolKit2D(btnMusic.GetComponent<tk2dSprite>(),"music_enable", "music_disable");
         SoundManager.Instance.StartSound_Toolkit2D(btnSound.GetComponent<tk2dSprite>(), "sound_enable", "sound_disable");
 
-        AmberGame.AmberSingleton<AmberGame.AmberAdsManager>.Instance.ShowBanner();
+        AmberGame.AmberAdsManager.Instance.ShowBanner();
         SoundManager.Instance.PlayMusic("sp_music_menu");
     }
 
