@@ -18,7 +18,7 @@ public class E_Tree : BaseEnemy, IBaseEnemy {
 		timeStart = Random.Range(0f, 2f);
 		Run.After(timeStart, delegate() {
 			// Duration is random in speed to speed + 0.5 seconds; -1 loops forever in yoyo.
-			tween = trans.DOPath(path.Points, Random.Range(speed, speed + 0.5f), DG.Tweening.PathType.Linear, DG.Tweening.PathMode.Ignore, 10).SetRelative(true).SetEase(Ease.Linear).SetLoops(-1, DG.Tweening.LoopType.Yoyo).OnStepComplete(delegate()
+			tween = trans.DOPath(path.Points, Random.Range(speed, speed + 0.5f), PathType.Linear, PathMode.Ignore, 10).SetRelative(true).SetEase(Ease.Linear).SetLoops(-1, LoopType.Yoyo).OnStepComplete(delegate()
 			{
 			});
 		});

@@ -16,7 +16,7 @@ public class I_Brick : BaseItem, IBaseItem
     {
         // A small player only bumps the block; hasAction blocks re-entry until the return tween
         // ends.
-        if (Rooster.SingletonGame<Mario>.Instance.marioPlayer.IsSmall() && !hasAction)
+        if (Mario.Instance.marioPlayer.IsSmall() && !hasAction)
             {
                 EnemyDeath();
                 hasAction = true;
