@@ -26,8 +26,8 @@ public class LevelManager : SingletonGame<LevelManager> {
 
 		// Needs the character loaded before this Awake, with "Leg" and "HurtBox" children.
 		Mario.Instance.character = PlatformerPro.CharacterLoader.GetCharacterLoader().character;
-		Mario.Instance.marioLeg = (Mario.Instance.character.transform.FindChild("Leg")).GetComponent<MarioLeg>();
-		Mario.Instance.marioPlayer = (Mario.Instance.character.transform.FindChild("HurtBox")).GetComponent<MarioPlayer>();
+		Mario.Instance.marioLeg = Mario.Instance.character.transform.FindChild("Leg").GetComponent<MarioLeg>();
+		Mario.Instance.marioPlayer = Mario.Instance.character.transform.FindChild("HurtBox").GetComponent<MarioPlayer>();
 
 		txtScore = GameObject.Find("TxtScore").GetComponent<tk2dTextMesh>();
 		txtCoin = GameObject.Find("TxtCoin").GetComponent<tk2dTextMesh>();

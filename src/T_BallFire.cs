@@ -13,7 +13,7 @@ public class T_BallFire : BaseTrap
         HOPath path = GetComponent<HOPath>();
         // Each fire ball gets a random trip time from speed to speed+0.5 so balls fall out of
         // step; the path loops back and forth forever.
-        trans.DOPath(path.Points, Random.Range(speed, (speed+0.5f)), PathType.Linear, PathMode.Ignore, 10).SetRelative().SetEase(Ease.InOutSine)
+        trans.DOPath(path.Points, Random.Range(speed, speed + 0.5f), PathType.Linear, PathMode.Ignore, 10).SetRelative().SetEase(Ease.InOutSine)
             .SetLoops(-1, LoopType.Yoyo).OnStepComplete(delegate {
             // Mirrors the ball vertically at the end of each leg so it faces its new direction.
             Flip();
