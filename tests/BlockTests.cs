@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 6 to 10: the blocks the player's head hits from below.
+/// The blocks the player's head hits from below.
 /// </summary>
 public class BlockTests : GameTest {
 	[Fact]

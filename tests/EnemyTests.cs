@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 12 to 17: turtle, shooter, plant, cannon, fire ball and the death area.
+/// The turtle, shooter, plant, cannon, fire ball and the death area.
 /// </summary>
 public class EnemyTests : GameTest {
 	static string Clip(string name) {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 4 and 5: the level's state and the pause popup.
+/// The level's state and the pause popup.
 /// </summary>
 public class LevelTests : GameTest {
 	static LevelManager Level { get { return LevelManager.Instance; } }

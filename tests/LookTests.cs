@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 24 and 25: the sprite outline, and the sound names off the classic setting.
+/// The sprite outline, and the sound names off the classic setting.
 /// </summary>
 public class LookTests : GameTest {
 	[Fact]

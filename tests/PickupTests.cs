@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 11: coin, mushrooms, star and flower taken by the player's body.
+/// The coin, mushrooms, star and flower taken by the player's body.
 /// </summary>
 public class PickupTests : GameTest {
 	[Fact]

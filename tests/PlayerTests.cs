@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 18 to 23: finish flag, vine, camera point, pipe, springboard, and the player hurt.
+/// The finish flag, vine, camera point, pipe, springboard, and the player hurt.
 /// </summary>
 public class PlayerTests : GameTest {
 	[Fact]

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 3: main menu, level select and world map.
+/// The main menu, level select and world map.
 /// </summary>
 public class ScreenTests : GameTest {
 	[Fact]
