@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using DG.Tweening;
 using Holoville.HOTween.Path;
@@ -12,7 +13,7 @@ using UnityEngine;
 public static class Scenes {
 	public const int GroundLayer = 8, BlockLayer = 9, PlayerLayer = 10, ItemLayer = 11, EnemyLayer = 17;
 	public const int SolidMask = 1 << GroundLayer | 1 << BlockLayer;
-	static readonly System.Collections.Generic.List<GameObject> roots = new System.Collections.Generic.List<GameObject>();
+	static readonly List<GameObject> roots = new List<GameObject>();
 
 	public static void Build(string scene) {
 		roots.Clear();
@@ -224,7 +225,7 @@ public static class Scenes {
 		flag.path.Points = new[] { new Vector3(0, -4, 0) };
 		flag.flagItem = Make("Flag", 0, 5, finish.transform).transform;
 		flag.finishPoint = Make("FinishPoint", 0, 1, finish.transform).transform;
-		flag.effList = new System.Collections.Generic.List<GameObject>();
+		flag.effList = new List<GameObject>();
 		for (int i = 0; i < 3; i++) {
 			GameObject firework = Make("Firework", i, 6, finish.transform);
 			firework.SetActive(false);
