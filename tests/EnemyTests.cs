@@ -5,10 +5,6 @@ using Xunit;
 /// The turtle, shooter, plant, cannon, fire ball and the death area.
 /// </summary>
 public class EnemyTests : GameTest {
-	static string Clip(string name) {
-		return Get<tk2dSpriteAnimator>(name).CurrentClip.name;
-	}
-
 	[Fact]
 	public void TurtleWalksTurnsBecomesAShellAndIsKicked() {
 		Start("Level1");

@@ -47,4 +47,8 @@ public abstract class GameTest {
 		tk2dSprite sprite = Get<tk2dSprite>(name);
 		return sprite.spriteNames[sprite.spriteId];
 	}
+
+	protected static string Clip(string name) {
+		return Get<tk2dSpriteAnimator>(name).CurrentClip.name;
+	}
 }

@@ -88,7 +88,7 @@ public class PlayerTests : GameTest {
 		Start("Level1");
 		Do("touch JumpPop");
 		Assert.Equal(4, Mario.Instance.character.DefaultAirMovement.jumpHeight);
-		Assert.Equal("pop", Get<tk2dSpriteAnimator>("JumpPop").CurrentClip.name);
+		Assert.Equal("pop", Clip("JumpPop"));
 		Mario.Instance.character.DefaultAirMovement.jumpHeight = 0;
 		Do("touch JumpPop");
 		Assert.Equal(0, Mario.Instance.character.DefaultAirMovement.jumpHeight);

@@ -72,7 +72,7 @@ public class ScreenTests : GameTest {
 		Start();
 		GameSharePref.Passlevel(2);
 		Load("LevelScene");
-		Assert.Equal(32, EngineHost.Live().FindAll(go => go.name == "Door").Count);
+		Assert.Equal(32, Count("Door"));
 		Assert.Equal("item_level", Get<UISprite>("Door#3").spriteName);
 		Assert.Equal("3", Host.Find("Door#3").transform.Find("Label").GetComponent<UILabel>().text);
 		Assert.Equal("item_level_unlock", Get<UISprite>("Door#4").spriteName);
