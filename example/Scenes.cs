@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using DG.Tweening;
 using Holoville.HOTween.Path;
 using PlatformerPro;
 using Platform;
